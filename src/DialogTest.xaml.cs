@@ -92,8 +92,6 @@ namespace JToolTest
 
         private void rubyColor_Click(object sender, RoutedEventArgs e)
         {
-            // Only the button's background stores the chosen ruby colour; nothing here passes it
-            // to the ruby blocks.
             ColorPickerDialog dialog = new ColorPickerDialog { Color = (rubyColor.Background as SolidColorBrush).Color };
             if (dialog.ShowDialog() == true)
                 rubyColor.Background = new SolidColorBrush(dialog.Color);
