@@ -14,7 +14,7 @@ namespace JTool.Media.Lyrics
         /// <summary>
         /// The time in milliseconds.
         /// </summary>
-        public int Timestamp { get; set; }
+        public int Timestamp { get; internal set; }
 
         public string Text { get; }
 

@@ -12,7 +12,8 @@ namespace System.Windows.Controls
     /// </summary>
     public class RubyTextBlock : FormattedTextElement
     {
-        public static readonly DependencyProperty ForegroundProperty = TextElement.ForegroundProperty.AddOwner(typeof(RubyTextBlock));
+        // The brushes go into the text laid out when measuring, so a new Foreground re-measures.
+        public static readonly DependencyProperty ForegroundProperty = TextElement.ForegroundProperty.AddOwner(typeof(RubyTextBlock), new FrameworkPropertyMetadata(Brushes.Black, Redraw | FrameworkPropertyMetadataOptions.Inherits));
         public static readonly DependencyProperty RubyConverterProperty = DependencyProperty.Register(nameof(RubyConverter), typeof(RubyConverter), typeof(RubyTextBlock), new FrameworkPropertyMetadata(RubyConverters.GeneralLyricConverter, Redraw));
         public static readonly DependencyProperty RubyFontSizeProperty = DependencyProperty.Register(nameof(RubyFontSize), typeof(double), typeof(RubyTextBlock), new FrameworkPropertyMetadata(double.NaN, Redraw));
         public static readonly DependencyProperty RubyForegroundProperty = DependencyProperty.Register(nameof(RubyForeground), typeof(Brush), typeof(RubyTextBlock), new FrameworkPropertyMetadata(null, Redraw));
