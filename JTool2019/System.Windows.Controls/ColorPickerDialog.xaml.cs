@@ -51,7 +51,6 @@ namespace System.Windows.Controls
             g.Value = color.G;
             b.Value = color.B;
             _fromText = false;
-            swatch.Fill = new SolidColorBrush(color);
         }
 
         private void Ok_Click(object sender, RoutedEventArgs e)
