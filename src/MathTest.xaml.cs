@@ -14,8 +14,8 @@ namespace JToolTest
 
         private void Modulo_Click(object sender, RoutedEventArgs e)
         {
-            // Both boxes must parse as decimal; otherwise nothing is computed.
-            if (decimal.TryParse(dividend.Text, out decimal d1) && decimal.TryParse(divisor.Text, out decimal d2))
+            // Both boxes must parse as decimal and the divisor must not be zero; otherwise nothing is computed.
+            if (decimal.TryParse(dividend.Text, out decimal d1) && decimal.TryParse(divisor.Text, out decimal d2) && d2 != 0)
             {
                 // Each row prints the built-in % beside Modulo for the four sign combinations; for
                 // example 7 % -3 gives 1 because % keeps the dividend's sign.
