@@ -87,7 +87,7 @@ namespace JTool.Media.Lyrics
         /// </summary>
         public void AdjustTime(int timestamp, int delta)
         {
-            LyricLine line = Lyrics.FirstOrDefault(l => l.Timestamp == timestamp);
+            LyricLine line = _lines.FirstOrDefault(l => l.Timestamp == timestamp);
             if (line != null) line.Timestamp = Math.Max(0, timestamp + delta);
         }
 
